@@ -641,7 +641,7 @@ namespace MEKM3
 		/// </summary>
 		private void tmrSqlServerVersionName_Tick(object sender, EventArgs e)
 		{
-			if (string.IsNullOrEmpty(SqlServerVersionName))
+			if (SqlServerVersionName == null)
 			{
 				if (lblSqlServerVersionName.Text.Length > 8)
 				{
