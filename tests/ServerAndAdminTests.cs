@@ -38,6 +38,26 @@ namespace MekmOpenDb.Tests
 		}
 
 		[Fact]
+		public void DroppingDownTheList_BrowsesAgain()
+		{
+			Run(async () =>
+			{
+				SqlLogin(true, "mekm");
+				using (frmOpenDB form = OpenDB(frmOpenDB.DbAdminTypes.Open, "", "", "mekm", "geheim", Express))
+				{
+					await ShowDialog(form, async () =>
+					{
+						await Until(() => Databases(form).Contains("Lager"));
+						Assert.Equal(new[] { Express }, Servers(form));
+						Get<ComboBox>(form, "iCmbServers").DroppedDown = true;
+						await Until(() => Servers(form).Contains(Old));
+						form.Close();
+					});
+				}
+			});
+		}
+
+		[Fact]
 		public void ThisServersOnly_ListsThemAndHidesTheSearch()
 		{
 			Run(async () =>

@@ -75,7 +75,10 @@ namespace MekmOpenDb.Tests
 				}
 				done.Set();
 			}, null);
-			done.Wait();
+			if (!done.Wait(TimeSpan.FromMinutes(1)))
+			{
+				throw new TimeoutException("The test did not end within a minute.");
+			}
 			if (error != null)
 			{
 				ExceptionDispatchInfo.Capture(error).Throw();
