@@ -12,9 +12,6 @@ namespace MekmOpenDb.Tests
 {
 	public class FrmOpenDbTests
 	{
-		private const string Express = @"localhost\SQLEXPRESS";
-		private const string Old = @"localhost\ALT2005";
-
 		[Fact]
 		public void Open_ListsMekmDatabasesAndReturnsTheChoice()
 		{
@@ -157,6 +154,7 @@ namespace MekmOpenDb.Tests
 
 		[Theory]
 		[InlineData(true, "falsch", "Login failed for user 'mekm'.", true)]
+		[InlineData(true, null, "Kerberos", false)]
 		[InlineData(false, "geheim", "Kerberos", false)]
 		public void RefusedLogin_ShowsTheErrorPanel(bool allowSqlAuth, string password, string message, bool staysSqlAuthentification)
 		{
@@ -170,8 +168,8 @@ namespace MekmOpenDb.Tests
 						if (allowSqlAuth)
 						{
 							frmSqlAuthentification login = await WaitFor<frmSqlAuthentification>();
-							Get<TextBox>(login, "txtPassword").Text = password;
-							Click(login, "btnOK");
+							Get<TextBox>(login, "txtPassword").Text = password ?? "";
+							Click(login, password == null ? "btnCancel" : "btnOK");
 						}
 						await Until(() => Get<Panel>(form, "panelError").Visible);
 						Assert.Contains(message, Get<Label>(form, "lblExceptionMessage").Text);

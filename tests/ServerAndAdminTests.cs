@@ -13,9 +13,6 @@ namespace MekmOpenDb.Tests
 {
 	public class ServerAndAdminTests
 	{
-		private const string Express = @"localhost\SQLEXPRESS";
-		private const string Old = @"localhost\ALT2005";
-
 		[Theory]
 		[InlineData("", "", Express + "|" + Old)]
 		[InlineData("localhost", "", Express + "|" + Old)]

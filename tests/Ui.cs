@@ -25,6 +25,8 @@ namespace MekmOpenDb.Tests
 	/// </summary>
 	internal static class Ui
 	{
+		public const string Express = @"localhost\SQLEXPRESS";
+		public const string Old = @"localhost\ALT2005";
 		private static StandInServer server;
 		private static SynchronizationContext uiThread;
 
