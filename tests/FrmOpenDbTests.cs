@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using MEKM3;
 using MEKM3.Remote.Client;
@@ -173,6 +174,8 @@ namespace MekmOpenDb.Tests
 						}
 						await Until(() => Get<Panel>(form, "panelError").Visible);
 						Assert.Contains(message, Get<Label>(form, "lblExceptionMessage").Text);
+						await Task.Delay(300);
+						Assert.Equal("", Get<Label>(form, "lblSqlServerVersionName").Text);
 						form.Close();
 					});
 					Assert.Equal(staysSqlAuthentification, MekmSqlSettings.SqlSettings.IsSqlAuthentification);
