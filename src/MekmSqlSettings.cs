@@ -48,21 +48,25 @@ namespace MekmGlobals
 
 		public static string GetSqlConnectionString_WinAuth(string server)
 		{
-			SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder();
-			builder.DataSource = server;
-			builder.InitialCatalog = "master";
+			SqlConnectionStringBuilder builder = MasterOf(server);
 			builder.IntegratedSecurity = true;
 			return builder.ConnectionString;
 		}
 
 		public static string GetSqlConnectionString_SqlAuth(string server)
 		{
-			SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder();
-			builder.DataSource = server;
-			builder.InitialCatalog = "master";
+			SqlConnectionStringBuilder builder = MasterOf(server);
 			builder.UserID = SqlSettings.SqlUserName;
 			builder.Password = SqlSettings.SqlPassword;
 			return builder.ConnectionString;
+		}
+
+		private static SqlConnectionStringBuilder MasterOf(string server)
+		{
+			SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder();
+			builder.DataSource = server;
+			builder.InitialCatalog = "master";
+			return builder;
 		}
 	}
 

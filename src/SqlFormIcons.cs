@@ -14,14 +14,13 @@ namespace MekmGlobals
 		/// <summary>
 		/// The height of the list icons: 16 at 96 dpi.
 		/// </summary>
-		public static int IconHeight
+		public static readonly int IconHeight = ScaledIconHeight();
+
+		private static int ScaledIconHeight()
 		{
-			get
+			using (Graphics g = Graphics.FromHwnd(System.IntPtr.Zero))
 			{
-				using (Graphics g = Graphics.FromHwnd(System.IntPtr.Zero))
-				{
-					return (int)(16 * g.DpiY / 96);
-				}
+				return (int)(16 * g.DpiY / 96);
 			}
 		}
 

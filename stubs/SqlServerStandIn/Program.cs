@@ -301,28 +301,31 @@ namespace SqlServerStandIn
 				}
 				else if ((match = Regex.Match(statement, @"^ALTER DATABASE " + DbName + @" MODIFY NAME ?= ?" + DbName + "$", RegexOptions.IgnoreCase)).Success)
 				{
-					int index = IndexOf(instance, Unquote(match.Groups[1]));
+					string name = Unquote(match.Groups[1]);
+					string newName = Unquote(match.Groups[2]);
+					int index = IndexOf(instance, name);
 					if (index < 0)
 					{
-						NoSuchDatabase(instance, Unquote(match.Groups[1]), reply);
+						NoSuchDatabase(instance, name, reply);
 					}
-					else if (IndexOf(instance, Unquote(match.Groups[2])) >= 0)
+					else if (IndexOf(instance, newName) >= 0)
 					{
-						reply.Error(instance, 1801, 16, "Database '" + Unquote(match.Groups[2]) + "' already exists. Choose a different database name.");
+						reply.Error(instance, 1801, 16, "Database '" + newName + "' already exists. Choose a different database name.");
 						reply.Done(0x02, 0, 0);
 					}
 					else
 					{
-						instance.Databases[index] = Unquote(match.Groups[2]);
+						instance.Databases[index] = newName;
 						reply.Done(0, 0, 0);
 					}
 				}
 				else if ((match = Regex.Match(statement, @"^DROP DATABASE " + DbName + "$", RegexOptions.IgnoreCase)).Success)
 				{
-					int index = IndexOf(instance, Unquote(match.Groups[1]));
+					string name = Unquote(match.Groups[1]);
+					int index = IndexOf(instance, name);
 					if (index < 0)
 					{
-						NoSuchDatabase(instance, Unquote(match.Groups[1]), reply);
+						NoSuchDatabase(instance, name, reply);
 					}
 					else
 					{
