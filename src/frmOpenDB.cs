@@ -533,7 +533,7 @@ namespace MEKM3
 				lblSqlServerVersionName.Text = "";
 				lblSqlServerFreeSpace.Text = "";
 				RunningSqlServerVersionName_SelectedServer = SelectedServer;
-				RunningSqlServerVersionName_SelectedDatabase = SelectedHostServerInstance.Contains("::") ? "" : SelectedHost;
+				RunningSqlServerVersionName_SelectedHost = SelectedHostServerInstance.Contains("::") ? "" : SelectedHost;
 				IsOldServer = false;
 				ThreadPool.QueueUserWorkItem(GetDatabaseNames, SelectedServer);
 				tmrSqlServerVersionName.Start();
@@ -541,7 +541,7 @@ namespace MEKM3
 		}
 
 		private string oldPresetDbName = "";
-		private volatile string RunningSqlServerVersionName_SelectedDatabase = "";
+		private volatile string RunningSqlServerVersionName_SelectedHost = "";
 		private volatile string RunningSqlServerVersionName_SelectedServer = "";
 		private bool autoSqlAuth = true;
 		private frmOpenDbSearchServer.SearchModes searchMode = frmOpenDbSearchServer.SearchModes.Manual;
