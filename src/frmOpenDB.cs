@@ -284,13 +284,13 @@ namespace MEKM3
 		}
 
 		/// <summary>
-		/// Requires a selected row; column 1 holds the name without the "mekm" prefix.
+		/// Requires a selected row; column DBName holds the name without the "mekm" prefix.
 		/// </summary>
 		public string SelectedDB
 		{
 			get
 			{
-				return (string)dgvDB.SelectedRows[0].Cells[1].Value;
+				return (string)dgvDB.SelectedRows[0].Cells[DBName.Index].Value;
 			}
 		}
 
@@ -1076,7 +1076,7 @@ namespace MEKM3
 				case DbAdminTypes.SaveAs:
 					if (dgvDB.SelectedRows.Count > 0)
 					{
-						txtNewDatabase.Text = (string)dgvDB.SelectedRows[0].Cells[1].Value;
+						txtNewDatabase.Text = (string)dgvDB.SelectedRows[0].Cells[DBName.Index].Value;
 						btnOK.Enabled = false;
 						txtNewDatabase.SelectAll();
 					}
