@@ -10,11 +10,20 @@ namespace MekmGlobals
 	internal class SettingsFile
 	{
 		private string path;
-		private Dictionary<string, string> values = new Dictionary<string, string>();
+		private Dictionary<string, string> values;
 
 		public SettingsFile(string fileName)
 		{
 			path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "MEKM3", fileName);
+			values = Read(path);
+		}
+
+		/// <summary>
+		/// The key=value lines of a file; none if it does not exist.
+		/// </summary>
+		public static Dictionary<string, string> Read(string path)
+		{
+			Dictionary<string, string> pairs = new Dictionary<string, string>();
 			if (File.Exists(path))
 			{
 				foreach (string line in File.ReadAllLines(path))
@@ -22,10 +31,11 @@ namespace MekmGlobals
 					int eq = line.IndexOf('=');
 					if (eq > 0)
 					{
-						values[line.Substring(0, eq)] = line.Substring(eq + 1);
+						pairs[line.Substring(0, eq)] = line.Substring(eq + 1);
 					}
 				}
 			}
+			return pairs;
 		}
 
 		public string Get(string key, string defaultValue)

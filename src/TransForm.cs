@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
+using MekmGlobals;
 
 namespace MekmTranslator
 {
@@ -65,19 +66,7 @@ namespace MekmTranslator
 				Dictionary<string, string> table;
 				if (!tables.TryGetValue(language, out table))
 				{
-					table = new Dictionary<string, string>();
-					string file = Path.Combine(Path.GetDirectoryName(new Uri(typeof(Translator).Assembly.CodeBase).LocalPath), "Translations", language + ".txt");
-					if (File.Exists(file))
-					{
-						foreach (string line in File.ReadAllLines(file))
-						{
-							int eq = line.IndexOf('=');
-							if (eq > 0)
-							{
-								table[line.Substring(0, eq)] = line.Substring(eq + 1);
-							}
-						}
-					}
+					table = SettingsFile.Read(Path.Combine(Path.GetDirectoryName(new Uri(typeof(Translator).Assembly.CodeBase).LocalPath), "Translations", language + ".txt"));
 					tables[language] = table;
 				}
 				return table;
